@@ -1,4 +1,3 @@
-using Android.Util;
 using System.Collections;
 
 namespace TaskyAndroid

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Widget;
 using Android.OS;
 using Android.Content;
-using Android.Util; 
 using Java.Lang;
 using System;
 using System.IO;
@@ -102,14 +101,15 @@ namespace TaskyAndroid
 			}
 		}
 
-		// Schedules the first enabled weekday, from today up to six days ahead, whose alarm time
-		// is still in the future. If no day qualifies, nothing is scheduled after the cancel.
+		// Schedules the first enabled weekday, from today up to seven days ahead (today's weekday a
+		// week later), whose alarm time is still in the future. If no day qualifies, nothing is
+		// scheduled after the cancel.
 		public static void initClock(){
 
 			CancelAlarm (Application.Context);
 			var calendar = Calendar.Instance;
 			long calValue;
-			for(int i=0;i<7;i++){
+			for(int i=0;i<8;i++){
 
 				Calendar calAlarm = Calendar.Instance;
 				// Day i from today at the alarm hour and minute. Seconds are zeroed and

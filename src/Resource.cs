@@ -79,6 +79,30 @@ namespace TaskyAndroid {
 			// aapt resource value: 0x7f020011
 			public const int P2_time = 2130837521;
 			
+			// aapt resource value: 0x7f020012
+			public const int backgroundImg2 = 2130837522;
+			
+			// aapt resource value: 0x7f020013
+			public const int backgroundImg2_2 = 2130837523;
+			
+			// aapt resource value: 0x7f020014
+			public const int btActivateOff = 2130837524;
+			
+			// aapt resource value: 0x7f020015
+			public const int btActivateOn = 2130837525;
+			
+			// aapt resource value: 0x7f020016
+			public const int listSimpleOff = 2130837526;
+			
+			// aapt resource value: 0x7f020017
+			public const int listSimpleOn = 2130837527;
+			
+			// aapt resource value: 0x7f020018
+			public const int bellOn = 2130837528;
+			
+			// aapt resource value: 0x7f020019
+			public const int alarm1 = 2130837529;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

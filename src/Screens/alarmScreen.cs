@@ -6,8 +6,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Net;
-using TaskyAndroid.Resources.layout;
-using Android.Util;
 
 namespace TaskyAndroid.Screens
 {

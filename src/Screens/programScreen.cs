@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using System.Collections;
 using System.Collections.Generic;
-using TaskyAndroid.Resources.layout;
 using System.Globalization;
 
 namespace TaskyAndroid.Screens

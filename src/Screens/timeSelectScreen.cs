@@ -3,7 +3,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using TaskyAndroid.Resources.layout;
 
 namespace TaskyAndroid.Screens
 {
