@@ -41,17 +41,11 @@ namespace Android.Content
 		public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
 
 		internal Type Component;
-		internal string Action;
 		internal ActivityFlags Flags;
 
 		public Intent (Context packageContext, Type type)
 		{
 			Component = type;
-		}
-
-		internal Intent (string action)
-		{
-			Action = action;
 		}
 
 		public Intent AddFlags (ActivityFlags flags)

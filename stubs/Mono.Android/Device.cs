@@ -113,7 +113,7 @@ namespace Android
 			long late = next.Value - Java.Lang.JavaSystem.CurrentTimeMillis ();
 			if (late > 0)
 				ahead += TimeSpan.FromMilliseconds (late);
-			Deliver (next.Key.Item1, new Intent (Application.Context, next.Key.Item1));
+			Deliver (next.Key.Item1);
 			return null;
 		}
 
@@ -127,7 +127,7 @@ namespace Android
 			Log ("Phone", "boot completed");
 			foreach (var type in app.GetTypes ())
 				if (type.GetCustomAttributes<IntentFilterAttribute> ().Any (f => f.Actions.Contains (Intent.ActionBootCompleted)))
-					Deliver (type, new Intent (Intent.ActionBootCompleted));
+					Deliver (type);
 			return null;
 		}
 
@@ -192,9 +192,9 @@ namespace Android
 
 		internal static void Post (Action action) => queue.Add (action);
 
-		static void Deliver (Type receiver, Intent intent)
+		static void Deliver (Type receiver)
 		{
-			Run (() => ((BroadcastReceiver)Activator.CreateInstance (receiver)).OnReceive (Application.Context, intent));
+			Run (() => ((BroadcastReceiver)Activator.CreateInstance (receiver)).OnReceive (Application.Context, new Intent (Application.Context, receiver)));
 		}
 
 		// The activity on screen pauses: a playing video stops.
