@@ -14,8 +14,8 @@ using TaskyAndroid;
 namespace TaskyAndroid
 {
 	/// <summary>
-	/// Also listens for boot completion, and OnReceive treats that broadcast the same as an alarm
-	/// firing.
+	/// Also listens for boot completion, after which OnReceive sets the alarm again from the saved
+	/// settings instead of ringing.
 	/// </summary>
 	[BroadcastReceiver, IntentFilter(new []{Intent.ActionBootCompleted})]
 	class NotificationAlertReceiver : BroadcastReceiver 
@@ -31,6 +31,13 @@ namespace TaskyAndroid
 		public override void OnReceive (Context context, Intent intent)
 		{
 			System.Console.WriteLine("Reçu 2!!!!");
+
+			// A reboot clears the pending alarm: it is set again, and nothing rings.
+			if(intent.Action == Intent.ActionBootCompleted){
+				LoadData("saveData.xml");
+				initAlarm();
+				return;
+			}
 
 			PowerManager pm = (PowerManager) context.GetSystemService(Context.PowerService);
 			// AcquireCausesWakeup turns the screen on when the lock is taken. The lock is released

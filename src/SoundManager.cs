@@ -16,12 +16,13 @@ namespace TaskyAndroid
 		}
 
 		/// <summary>
-		/// Creates a new player on every call and replaces the static reference.
+		/// Creates a new player on every call, releasing the one it replaces.
 		/// </summary>
 		public static void playSound(){
 
 			Log.Debug ("---> PLAYSOUND");
 			srcPath = "android.resource://com.Clock.samples.taskyandroid/"+Resource.Drawable.beep;
+			if(player != null) player.Release();
 			player = MediaPlayer.Create(Application.Context, Resource.Drawable.beep);
 			player.Start();
 		}

@@ -43,6 +43,8 @@ namespace Android.Content
 		internal Type Component;
 		internal ActivityFlags Flags;
 
+		public string Action { get; set; }
+
 		public Intent (Context packageContext, Type type)
 		{
 			Component = type;

@@ -66,10 +66,11 @@ namespace Android
 		}
 
 		/// <summary>Launches the app's MainLauncher activity.</summary>
-		public static void Launch ()
+		public static string Launch ()
 		{
 			var main = app.GetTypes ().First (t => t.GetCustomAttribute<ActivityAttribute> ()?.MainLauncher == true);
 			Run (() => Application.Context.StartActivity (new Intent (Application.Context, main).AddFlags (ActivityFlags.NewTask)));
+			return null;
 		}
 
 		/// <summary>Taps a view on screen; says so when there is none or it is not visible.</summary>
@@ -113,7 +114,7 @@ namespace Android
 			long late = next.Value - Java.Lang.JavaSystem.CurrentTimeMillis ();
 			if (late > 0)
 				ahead += TimeSpan.FromMilliseconds (late);
-			Deliver (next.Key.Item1);
+			Deliver (next.Key.Item1, null);
 			return null;
 		}
 
@@ -127,7 +128,7 @@ namespace Android
 			Log ("Phone", "boot completed");
 			foreach (var type in app.GetTypes ())
 				if (type.GetCustomAttributes<IntentFilterAttribute> ().Any (f => f.Actions.Contains (Intent.ActionBootCompleted)))
-					Deliver (type);
+					Deliver (type, Intent.ActionBootCompleted);
 			return null;
 		}
 
@@ -192,9 +193,9 @@ namespace Android
 
 		internal static void Post (Action action) => queue.Add (action);
 
-		static void Deliver (Type receiver)
+		static void Deliver (Type receiver, string action)
 		{
-			Run (() => ((BroadcastReceiver)Activator.CreateInstance (receiver)).OnReceive (Application.Context, new Intent (Application.Context, receiver)));
+			Run (() => ((BroadcastReceiver)Activator.CreateInstance (receiver)).OnReceive (Application.Context, new Intent (Application.Context, receiver) { Action = action }));
 		}
 
 		// The activity on screen pauses: a playing video stops.

@@ -38,6 +38,12 @@ namespace Android.Media
 			Playing = false;
 		}
 
+		public void Release ()
+		{
+			Stop ();
+			Device.Log ("MediaPlayer", "released " + Resource);
+		}
+
 		public void SetVolume (float leftVolume, float rightVolume)
 		{
 			Left = leftVolume;

@@ -16,9 +16,10 @@ for (string line; (line = Console.ReadLine ()) != null;) {
 		("time", 3) => Device.SetTime (numbers[1], numbers[2]),
 		("alarm", 1) => Device.Alarm (),
 		("boot", 1) => Device.Boot (),
+		("launch", 1) => Device.Launch (),
 		("away", 1) => Device.Away (),
 		("wait", 2) when numbers[1] >= 0 => Device.Wait (numbers[1]),
-		_ => "commands: tap ID, time H M, alarm, boot, away, wait MS, or an empty line",
+		_ => "commands: tap ID, time H M, alarm, boot, launch, away, wait MS, or an empty line",
 	};
 	if (said != null)
 		Console.WriteLine (said);

@@ -45,12 +45,14 @@ namespace TaskyAndroid.Tests
 		}
 
 		[Fact]
-		public void BootRingsTheAlarm ()
+		public void BootSetsTheSavedAlarmAgainAndRingsNothing ()
 		{
 			Phone.SetAlarm (2);
+			// A new process after the reboot: only saveData.xml is left.
+			Phone.Start (keepFiles: true);
 			Device.Boot ();
-			Assert.Equal ("screen: alarmScreen", Phone.Layout);
-			Assert.Equal (playing, Phone.Line ("videoView1"));
+			Assert.Equal ("screen: none", Phone.Layout);
+			Assert.DoesNotContain ("Vibrator: 5000 ms", Device.Logcat);
 			Assert.Equal (Phone.At (2), Phone.Line ("alarm:"));
 		}
 
