@@ -119,8 +119,8 @@ namespace TaskyAndroid.Screens
 			}
 			
 			btSelectionOk.Click += delegate{
-				// The XML is written before notifyAlerts reads nextDayAlarm, which suggests
-				// createXml sets that value.
+				// notifyAlerts reads nextDayAlarm, which _homeScreen.init sets through initAlarm, so
+				// it runs last.
 				NotificationAlertReceiver.createXml();
 				_homeScreen.init();
 				
