@@ -125,18 +125,18 @@ namespace TaskyAndroid
 				calAlarm.Set(CalendarField.HourOfDay,DataManager.alarmHour);
 				calAlarm.Set(CalendarField.Minute,DataManager.alarmMinute);
 				calAlarm.Set(CalendarField.Second,0);
-				int btValue = calAlarm.Get(CalendarField.DayOfWeek);
+				int dayOfWeek = calAlarm.Get(CalendarField.DayOfWeek);
 
 				// DayOfWeek runs from 1 (Sunday) to 7, so allDaysBt is indexed from 0 (Sunday) to
 				// 6.
-				if((bool)DataManager.allDaysBt[(btValue-1)] && calAlarm.After(calendar)){
+				if((bool)DataManager.allDaysBt[dayOfWeek-1] && calAlarm.After(calendar)){
 
 					calValue = (calAlarm.TimeInMillis - calendar.TimeInMillis);
 					// Times less than a second away are skipped so the delay is never zero.
 					// Example: 07:30 checked at 07:29:30 gives 30000 ms, which is 30 s.
 					if(calValue > 1000) {
 						SetAlarm(Application.Context,(int)calValue/1000);
-						DataManager.nextDayAlarm = (btValue-1);
+						DataManager.nextDayAlarm = dayOfWeek-1;
 						break;
 					}
 
