@@ -231,7 +231,7 @@ namespace TaskyAndroid.Screens
 
 				Notification.Builder builder = new Notification.Builder (_homeScreen)
 					.SetContentTitle ("FAERY ALARM CLOCK")
-					.SetContentText ("" + "----> " + weekDays[DataManager.nextDayAlarm] + " | " + DataManager.timeText)
+					.SetContentText ("----> " + weekDays[DataManager.nextDayAlarm] + " | " + DataManager.timeText)
 					.SetSmallIcon (Resource.Drawable.bellOn);
 
 				Notification notification = builder.Build ();
